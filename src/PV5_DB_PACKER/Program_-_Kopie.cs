@@ -15,7 +15,11 @@ namespace VistaDbMigration
                                             "AldaVio.Data.vdb6");
 
             if(!File.Exists(pathToAldaVioDatabse))
+            {
                Console.WriteLine("Es wurde keine AldaVio.Data.vdb6 Datei unter %CommonApplicationData%\\IxsaBex\\data\\applications\\aldaVio\\ gefunden");
+               Console.ReadLine();
+               return;
+            }
 
 
             Console.WriteLine("************************************************************************************");

@@ -37,11 +37,12 @@ namespace AldaVio.Tests
         }
 
         [Fact]
-        public void WarnsAndFailsWithoutDatabase()
+        public void WarnsAndStopsWithoutDatabase()
         {
             var output = ConsoleWithTwoEnters();
-            Assert.Throws<FileNotFoundException>(() => MigrationProgram.Main(new string[0]));
+            MigrationProgram.Main(new string[0]);
             Assert.Contains("Es wurde keine AldaVio.Data.vdb6 Datei", output.ToString());
+            Assert.DoesNotContain("Prozess ist abgeschlossen", output.ToString());
         }
     }
 
