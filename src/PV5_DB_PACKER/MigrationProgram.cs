@@ -35,8 +35,8 @@ namespace VistaDbMigration
             Console.ReadLine();
 
 
-            var dda2 = VistaDBEngine.Connections.OpenDDA();
-            dda2.PackDatabase(pathToAldaVioDatabse, pw, pw, 4, 0, false, false, null);
+            var dda = VistaDBEngine.Connections.OpenDDA();
+            dda.PackDatabase(pathToAldaVioDatabse, pw, pw, 4, 0, false, false, null);
 
             Console.WriteLine("Prozess ist abgeschlossen");
             Console.WriteLine("Sie können AldaVio nun starten");
