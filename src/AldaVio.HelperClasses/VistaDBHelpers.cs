@@ -16,14 +16,9 @@ namespace AldaVio.HelperClasses
 
         public static void ConvertVDB3ToVDB6(string pathToVdb3File, string pw)
         {
-            var returnValue = ConversionReturnValues.Failed;
-
-            var isSuccess = false;
             var dda = VistaDBEngine.Connections.OpenDDA(); // Database Driver API (DDA)
 
             dda.PackDatabase(pathToVdb3File, pw, pw, 4, 0, false, false, null);
-            
-            returnValue = ConversionReturnValues.Successs;
         }
 
         static void LetCreateKeyVDB6(String filename,
